@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class EasyRoads3DTerrainID : MonoBehaviour {
+	public string terrainid;
+}
