@@ -193,7 +193,7 @@ public class GameMaster : MonoBehaviour
                 TimeLeft -= Time.deltaTime;
 
                 var minutes = Mathf.Floor(TimeLeft / 60);
-                var seconds = TimeLeft % 60;
+                var seconds = Mathf.Floor(TimeLeft % 60);
 
                 TimerTex.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 

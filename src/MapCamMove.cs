@@ -12,5 +12,11 @@ public class MapCamMove : MonoBehaviour
 
     void LateUpdate()
     {
+        if (!player)
+        {
+            player = GameObject.FindGameObjectWithTag("Player").transform;
+        }
+
+        transform.position = new Vector3(player.position.x, transform.position.y, player.position.z);
     }
 }

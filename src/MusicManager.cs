@@ -65,9 +65,9 @@ public class MusicManager : MonoBehaviour
 		{
 			MusicOn.gameObject.SetActive(true);
 			MusicOff.gameObject.SetActive(false);
-			if(GetComponent<AudioSource>().isPlaying)
+			if(!GetComponent<AudioSource>().isPlaying)
 			{
-				GetComponent<AudioSource>().Pause();
+				GetComponent<AudioSource>().Play();
 			}
 		}
 		else if(PlayerPrefs.GetString("MusicOn") == "False")
@@ -75,9 +75,9 @@ public class MusicManager : MonoBehaviour
 			
 			MusicOn.gameObject.SetActive(false);
 			MusicOff.gameObject.SetActive(true);
-			if(!GetComponent<AudioSource>().isPlaying)
+			if(GetComponent<AudioSource>().isPlaying)
 			{
-				GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().Pause();
 			}
 		}
 
