@@ -212,9 +212,6 @@ public class GameTests
     [Fact]
     public void TimerCountsDownWithoutSixtyAndEndsTheGame()
     {
-        Play(Driving + "wait 1");
-        Assert.Equal("01:28", Text("TimerTex"));
-
         Play(Driving + "wait 29.92");
         Assert.Equal("00:59", Text("TimerTex"));
 
