@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -145,8 +144,7 @@ namespace UnityEngine
     {
         public void StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            Host.StartRoutine(this, (IEnumerator)method.Invoke(this, null));
+            Host.StartRoutine(this, (IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null));
         }
     }
 
