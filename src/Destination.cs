@@ -21,7 +21,7 @@ public class Destination : MonoBehaviour {
 
 		}
 	void Update () {
-		if (CameraTwo.activeSelf)
+		if (CameraTwo.activeSelf && Afx)
 		{
 			Destroy(Afx.gameObject, 0.4f);
 		

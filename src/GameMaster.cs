@@ -21,6 +21,8 @@ public class GameMaster : MonoBehaviour
     public Text TimerTex;
     public float TimeLeft;
     int togle = 0;
+    bool adShown = false;
+    bool steering = false;
     void Start()
     {
 
@@ -243,17 +245,18 @@ public class GameMaster : MonoBehaviour
 
                 var isRead = Advertisement.IsReady();
 
-                if (isRead)
+                if (isRead && !adShown)
                 {
 
                     Advertisement.Show();
                 }
-                else
+                else if (!adShown)
                 {
                     AdmobAd.Instance().LoadInterstitialAd(true);
 
                     AdmobAd.Instance().ShowInterstitialAd();
                 }
+                adShown = true;
 
 
 
@@ -275,17 +278,18 @@ public class GameMaster : MonoBehaviour
 
                 var isR = Advertisement.IsReady();
 
-                if (isR)
+                if (isR && !adShown)
                 {
 
                     Advertisement.Show();
                 }
-                else
+                else if (!adShown)
                 {
                     AdmobAd.Instance().LoadInterstitialAd(true);
 
                     AdmobAd.Instance().ShowInterstitialAd();
                 }
+                adShown = true;
 
 
                 MissionDescripionPanel.gameObject.SetActive(false);
@@ -315,6 +319,7 @@ public class GameMaster : MonoBehaviour
 
         RCCCarControllerV2 car = FindObjectOfType(typeof(RCCCarControllerV2)) as RCCCarControllerV2;
 
+        steering = car.steeringWheelControl;
         car.useAccelerometerForSteer = false;
         car.steeringWheelControl = false;
         PanelName = "PausePanel";
@@ -354,7 +359,7 @@ public class GameMaster : MonoBehaviour
         MapCamera.gameObject.SetActive(true);
 
         RCCCarControllerV2 car = FindObjectOfType(typeof(RCCCarControllerV2)) as RCCCarControllerV2;
-        if (car.steeringWheelControl == true)
+        if (steering == true)
         {
             car.useAccelerometerForSteer = false;
             car.steeringWheelControl = true;

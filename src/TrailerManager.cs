@@ -111,6 +111,7 @@ public class TrailerManager : MonoBehaviour
 
 		LockingManagement.LevelNumber = 20;
 		TrailerSelected = "FreeDrive";
+		TrailerNo = 0;
 				
 		LoadingSplash.gameObject.SetActive(true);
 		Application.LoadLevelAsync("GamePlay");

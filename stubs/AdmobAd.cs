@@ -1,5 +1,5 @@
 // Stand-in for the AdMob plug-in's AdmobAd, an ad network that no network reaches here: an interstitial
-// that was loaded is "shown" by counting it. It prints nothing, since GameMaster calls it every frame.
+// that was loaded is "shown" by counting it, which the example's show prints.
 public class AdmobAd
 {
     internal static AdmobAd instance;

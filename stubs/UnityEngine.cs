@@ -60,7 +60,18 @@ namespace UnityEngine
             Host.scene.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
+        // As in Unity, a destroyed object that a script still holds throws when it is used.
+        public GameObject gameObject
+        {
+            get
+            {
+                if (destroyed)
+                {
+                    throw new MissingReferenceException("The object of type 'GameObject' named '" + name + "' has been destroyed but you are still trying to access it.");
+                }
+                return this;
+            }
+        }
         public Transform transform { get { return (Transform)components[0]; } }
         public bool activeSelf { get { return active; } }
 
@@ -94,6 +105,13 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return Host.scene.FirstOrDefault(g => g.active && g.tag == tag);
+        }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
         }
     }
 

@@ -154,6 +154,7 @@ public class GameTests
         Assert.Equal("08:19", Text("TimerTex"));
         Assert.Equal(new[] { "GamePlayPanel" }, PlayPanels.Where(Active));
         Assert.False(Active("DestinationP"));
+        Assert.Equal(new[] { "Taxi4(Clone)" }, Host.Objects.Where(g => g.tag == "Player").Select(g => g.name));
     }
 
     [Fact]
@@ -217,7 +218,7 @@ public class GameTests
 
         Play(Driving + "wait 90");
         Assert.Equal(new[] { "GameOverPanel" }, PlayPanels.Where(Active));
-        Assert.True(AdmobAd.Instance().shown > 1);
+        Assert.Equal(2, AdmobAd.Instance().shown);
     }
 
     [Fact]
@@ -225,6 +226,8 @@ public class GameTests
     {
         string output = Play(Driving + "enter DestinationP; wait 1.5");
         Assert.Contains("hit", output);
+        Assert.DoesNotContain("Exception", output);
+        Assert.Equal(2, AdmobAd.Instance().shown);
         Assert.Equal(new[] { "LevelCompletPanel" }, PlayPanels.Where(Active));
         Assert.False(Obj("CameraOne").GetComponent<Camera>().enabled);
         Assert.False(Active("Afx"));
@@ -261,8 +264,9 @@ public class GameTests
         Assert.Null(Obj("Setting").GetComponent<Animator>().playing);
         Assert.False(Car().steeringWheelControl);
 
-        Play(Driving + "click GameMaster PausedHere; wait 0.1; click GameMaster Resume; wait 0.1; click GameMaster SettingClicked");
+        Play(Driving + "click InputControlManager Steering; click GameMaster PausedHere; wait 0.1; click GameMaster Resume; wait 0.1; click GameMaster SettingClicked");
         Assert.Equal(new[] { "GamePlayPanel" }, PlayPanels.Where(Active));
+        Assert.True(Car().steeringWheelControl);
         Assert.Equal("settingpanel", Obj("Setting").GetComponent<Animator>().playing);
         Assert.False(Active("MapCamera"));
 
