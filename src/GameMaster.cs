@@ -210,9 +210,7 @@ public class GameMaster : MonoBehaviour
 
                 if (togle == 1)
                 {
-                    var isReady = Advertisement.IsReady();
-
-                    if (isReady)
+                    if (Advertisement.IsReady())
                     {
 
                         Advertisement.Show();
@@ -243,9 +241,7 @@ public class GameMaster : MonoBehaviour
 
             case "GameOverPanel":
 
-                var isRead = Advertisement.IsReady();
-
-                if (isRead && !adShown)
+                if (Advertisement.IsReady() && !adShown)
                 {
 
                     Advertisement.Show();
@@ -276,9 +272,7 @@ public class GameMaster : MonoBehaviour
             case "LevelCompletPanel":
 
 
-                var isR = Advertisement.IsReady();
-
-                if (isR && !adShown)
+                if (Advertisement.IsReady() && !adShown)
                 {
 
                     Advertisement.Show();

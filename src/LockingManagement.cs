@@ -155,9 +155,7 @@ public class LockingManagement : MonoBehaviour
     public void LoadLevelOne()
     {
 
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -180,9 +178,7 @@ public class LockingManagement : MonoBehaviour
     {
 
 
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -202,9 +198,7 @@ public class LockingManagement : MonoBehaviour
 
     public void LoadLevelThree()
     {
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -223,9 +217,7 @@ public class LockingManagement : MonoBehaviour
     }
     public void LoadLevelFour()
     {
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -245,9 +237,7 @@ public class LockingManagement : MonoBehaviour
     public void LoadLevelFive()
     {
 
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -266,9 +256,7 @@ public class LockingManagement : MonoBehaviour
 
     public void LoadLevelSix()
     {
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -287,9 +275,7 @@ public class LockingManagement : MonoBehaviour
     }
     public void LoadLevelSeven()
     {
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -308,9 +294,7 @@ public class LockingManagement : MonoBehaviour
     }
     public void LoadLevelEight()
     {
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -330,9 +314,7 @@ public class LockingManagement : MonoBehaviour
 
     public void LoadLevelNine()
     {
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
@@ -351,9 +333,7 @@ public class LockingManagement : MonoBehaviour
     }
     public void LoadLevelTen()
     {
-        var isReady = Advertisement.IsReady();
-
-        if (isReady)
+        if (Advertisement.IsReady())
         {
 
             Advertisement.Show();
