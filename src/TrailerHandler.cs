@@ -10,7 +10,7 @@ public class TrailerHandler : MonoBehaviour {
 	{
 		taxi = new GameObject[4];
 		
-		for(int i = 0 ; i < 4 ; i++)
+		for(int i = 0 ; i < taxi.Length ; i++)
 		{
 			taxi[i] =(GameObject) Resources.Load("Taxi"+(i+1));
 		}
