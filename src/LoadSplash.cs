@@ -5,14 +5,14 @@ public class LoadSplash : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		StartCoroutine ("LoadSplash1");
+		StartCoroutine ("LoadMainMenu");
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
 	}
-	IEnumerator LoadSplash1()
+	IEnumerator LoadMainMenu()
 	{
 
 			
