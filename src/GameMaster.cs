@@ -241,18 +241,22 @@ public class GameMaster : MonoBehaviour
 
             case "GameOverPanel":
 
-                if (Advertisement.IsReady() && !adShown)
+                if (!adShown)
                 {
+                    if (Advertisement.IsReady())
+                    {
 
-                    Advertisement.Show();
-                }
-                else if (!adShown)
-                {
-                    AdmobAd.Instance().LoadInterstitialAd(true);
+                        Advertisement.Show();
+                    }
+                    else
+                    {
+                        AdmobAd.Instance().LoadInterstitialAd(true);
 
-                    AdmobAd.Instance().ShowInterstitialAd();
+                        AdmobAd.Instance().ShowInterstitialAd();
+                    }
+
+                    adShown = true;
                 }
-                adShown = true;
 
 
 
@@ -272,18 +276,22 @@ public class GameMaster : MonoBehaviour
             case "LevelCompletPanel":
 
 
-                if (Advertisement.IsReady() && !adShown)
+                if (!adShown)
                 {
+                    if (Advertisement.IsReady())
+                    {
 
-                    Advertisement.Show();
-                }
-                else if (!adShown)
-                {
-                    AdmobAd.Instance().LoadInterstitialAd(true);
+                        Advertisement.Show();
+                    }
+                    else
+                    {
+                        AdmobAd.Instance().LoadInterstitialAd(true);
 
-                    AdmobAd.Instance().ShowInterstitialAd();
+                        AdmobAd.Instance().ShowInterstitialAd();
+                    }
+
+                    adShown = true;
                 }
-                adShown = true;
 
 
                 MissionDescripionPanel.gameObject.SetActive(false);
